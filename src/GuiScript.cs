@@ -50,7 +50,7 @@ public class GuiScript : MonoBehaviour {
 
 	//help objects.
 	public bool helpBool;
-	public bool[] helpPagesBools = new bool[5];
+	public bool[] helpPagesBools = new bool[9];
 	public bool resetTest;
 
 	public GameObject[] helpObjects;         //store all instruction objects in a particular sequence in this array.
@@ -209,8 +209,9 @@ public class GuiScript : MonoBehaviour {
 	}
 	void lSelectLevelFunc(GameObject g) {
 		// This key is set to 1 here and 0 in mainMenuFunc. Its text, colon and space included,
-		// must match wherever it is read.
+		// must match wherever it is read. Current_Level: tells the menu which page to reopen.
 		PlayerPrefs.SetInt("Coming_from_game: ",1);
+		PlayerPrefs.SetInt("Current_Level: ",Application.loadedLevel);
 		loadingScreen.SetActive(true);
 		Application.LoadLevel("Menu");
 	}

@@ -20,7 +20,7 @@ public class MenuNav : MonoBehaviour {
 	public UIButton backBtn;
 	public UIButton help;
 	public bool helpBool;
-	public bool[] helpPagesBools = new bool[5];
+	public bool[] helpPagesBools = new bool[9];
 	public GameObject[] helpObjects;
 
 	public UIButton P1lvl1, P1lvl2, P1lvl3, P1lvl4, P1lvl5, P1lvl6;
