@@ -20,6 +20,9 @@ public static class Host {
 		+ "levelSelectPage3Lock levelSelectPage4Lock page1Score page2Score page3Score page4Score page2 page3 page4 "
 		+ "page2Lock page3Lock page4Lock helpscreen pauseMenu ballsLeft pause tearplane gui").Split(' ');
 
+	/// <summary>Editor switches: public bool fields of the scenes' scripts set true, as named after the scene on the command line.</summary>
+	public static string[] switches = new string[0];
+
 	static GameObject root;
 	static int spot;
 
@@ -79,11 +82,15 @@ public static class Host {
 		return new Vector3(-19 + 2 * (i % 20), 2 + 2 * (i / 20), 0);
 	}
 
-	// Fills each empty public GameObject, component or GameObject array field of the object's scripts
+	// Sets the editor switches, and fills each empty public GameObject, component or GameObject array field of the object's scripts
 	// with blank objects named after the field, children of the scene's root.
 	static void Fill(GameObject owner) {
 		foreach (var script in owner.GetComponents<MonoBehaviour>())
-			foreach (var field in script.GetType().GetFields().Where(f => f.GetValue(script) == null)) {
+			foreach (var field in script.GetType().GetFields()) {
+				if (field.FieldType == typeof(bool) && switches.Contains(field.Name))
+					field.SetValue(script, true);
+				if (field.GetValue(script) != null)
+					continue;
 				if (field.FieldType == typeof(GameObject[]))
 					field.SetValue(script, Enumerable.Range(0, field.Name == "helpObjects" ? 9 : 24)
 						.Select(i => (GameObject)Blank(field.Name + "[" + i + "]", field.Name, typeof(GameObject))).ToArray());
@@ -144,6 +151,7 @@ public static class Host {
 
 	static void Main(string[] args) {
 		Install();
+		switches = args.Skip(1).ToArray();
 		if (!Engine.Load(args.Length > 0 ? args[0] : scenes[0])) {
 			Console.WriteLine("no scene " + args[0] + "; scenes: " + string.Join(", ", scenes));
 			return;
