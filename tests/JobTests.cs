@@ -132,12 +132,12 @@ public class JobTests : GameTest {
 		Run("click help");
 		Assert.True(Shown("helpObjects[0]"));
 		Assert.False(Shown("menu"));
-		Run("click Next", "click Next", "click Next", "click Next", "click Next");
-		Assert.True(Shown("helpObjects[5]"));
-		Assert.False(Shown("helpObjects[4]"));
+		Run("click Next", "click Next", "click Next", "click Next", "click Next", "click Next");
+		Assert.True(Shown("helpObjects[6]"));
+		Assert.False(Shown("helpObjects[5]"));
 		Run("click backBtn");
 		Assert.True(Shown("menu"));
-		Assert.False(Shown("helpObjects[5]"));
+		Assert.False(Shown("helpObjects[6]"));
 	}
 
 	[Fact]
