@@ -117,7 +117,6 @@ public static class Host {
 	public static void Run(string line) {
 		var words = line.Trim().Split(' ', 2);
 		string arg = words.Length > 1 ? words[1] : "";
-		var target = Find(arg);
 		switch (words[0]) {
 		case "wait":
 			for (int i = (int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) * 50); i > 0 && !Engine.quit; i--)
@@ -128,6 +127,7 @@ public static class Host {
 			break;
 		case "click":
 		case "tap":
+			var target = Find(arg);
 			if (target == null)
 				Console.WriteLine("no shown object " + arg);
 			else if (words[0] == "tap")

@@ -57,12 +57,12 @@ namespace UnityEngine {
 			Input.mouseDown = click != null;
 			if (click != null)
 				Input.mousePosition = click.Value;
-			float dt = 0.02f * Time.timeScale;
-			time += 0.02 * Time.timeScale;
+			double dt = 0.02 * Time.timeScale;
+			time += dt;
 			StartAll();
-			Physics.Step(dt);
+			Physics.Step((float)dt);
 			CallAll("Update");
-			foreach (var b in Behaviours())
+			foreach (var b in Shown<MonoBehaviour>())
 				foreach (var r in b.routines.ToList())
 					if (r.wake <= time + 1e-6 && b.routines.Contains(r))
 						b.Step(r);
@@ -84,19 +84,20 @@ namespace UnityEngine {
 			foreach (var b in o.GetComponents<MonoBehaviour>())
 				b.routines.Clear();
 		}
-		static MonoBehaviour[] Behaviours() {
-			return objects.Where(o => o.active).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray();
+		/// <summary>The components of type T on the scene's shown objects.</summary>
+		internal static T[] Shown<T>() {
+			return objects.Where(o => o.active).SelectMany(o => o.GetComponents<T>()).ToArray();
 		}
 		static void CallAll(string method) {
-			foreach (var b in Behaviours())
+			foreach (var b in Shown<MonoBehaviour>())
 				if (!b.gameObject.destroyed)
 					Call(b, method);
 		}
 		// Awake, then Start, once each, for scripts on shown objects.
 		static void StartAll() {
-			foreach (var b in Behaviours())
+			foreach (var b in Shown<MonoBehaviour>())
 				Awake(b);
-			foreach (var b in Behaviours())
+			foreach (var b in Shown<MonoBehaviour>())
 				if (!b.started) {
 					b.started = true;
 					Call(b, "Start");

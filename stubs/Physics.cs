@@ -1,7 +1,6 @@
 // Plain stand-in for Unity's physics and cameras: boxes on their transforms, rigidbodies moved by
 // their velocity, no gravity and no collision response. The screen shows the z = 0 plane.
 using System;
-using System.Linq;
 
 namespace UnityEngine {
 	public enum ForceMode { Impulse }
@@ -84,7 +83,7 @@ namespace UnityEngine {
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) {
 			hit = new RaycastHit();
 			float best = distance;
-			foreach (var c in Colliders()) {
+			foreach (var c in Engine.Shown<Collider>()) {
 				float t = c.Entry(ray);
 				if (t >= 0 && t <= best) {
 					best = t;
@@ -94,17 +93,13 @@ namespace UnityEngine {
 			return hit.collider != null;
 		}
 
-		internal static Collider[] Colliders() {
-			return Engine.Objects.Where(o => o.active).SelectMany(o => o.GetComponents<Collider>()).ToArray();
-		}
-
 		/// <summary>
 		/// Moves rigidbodies over dt, then tells both objects of each pair of boxes that has just begun to overlap.
 		/// </summary>
 		internal static void Step(float dt) {
-			foreach (var body in Engine.Objects.Where(o => o.active).SelectMany(o => o.GetComponents<Rigidbody>()))
+			foreach (var body in Engine.Shown<Rigidbody>())
 				body.transform.position = body.transform.position + body.velocity * dt;
-			var colliders = Colliders();
+			var colliders = Engine.Shown<Collider>();
 			var touching = new System.Collections.Generic.HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Length; i++)
 				for (int j = i + 1; j < colliders.Length; j++) {

@@ -37,7 +37,7 @@ namespace UnityEngine {
 			Engine.timedDestroys.Add(((GameObject)obj, Engine.time + t));
 		}
 		public static Object FindObjectOfType(Type type) {
-			return Engine.Objects.Where(o => o.active).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+			return Engine.Shown<Component>().FirstOrDefault(type.IsInstanceOfType);
 		}
 	}
 
