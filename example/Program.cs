@@ -1,8 +1,10 @@
 // The example host: does Unity's part for the game's scripts. It hands the stand-in engine the build
 // list and a scene builder, then runs frames for typed commands, one a line.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -138,8 +140,15 @@ public static class Host {
 			}
 			break;
 		case "show":
-			foreach (var o in Engine.Objects)
-				Console.WriteLine(o.name + (o.activeSelf ? " shown" : " hidden") + (o.GetComponent<UILabel>() is UILabel l ? " \"" + l.text + "\"" : ""));
+			foreach (var o in Engine.Objects) {
+				string text = o.name + (o.activeSelf ? " shown" : " hidden") + " at " + o.transform.position + " scale " + o.transform.localScale;
+				if (o.GetComponent<Animator>() is Animator a) {
+					// the stand-in's animator keeps its bools in a private field
+					var bools = (Dictionary<string, bool>)typeof(Animator).GetField("bools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(a);
+					text += " speed " + a.speed.ToString(CultureInfo.InvariantCulture) + string.Concat(bools.Where(b => b.Value).Select(b => " " + b.Key));
+				}
+				Console.WriteLine(text + (o.GetComponent<UILabel>() is UILabel l ? " \"" + l.text + "\"" : ""));
+			}
 			break;
 		case "":
 			break;
