@@ -369,8 +369,8 @@ public class MenuNav : MonoBehaviour {
 		//Open the page of the level the player came from
 		if(PlayerPrefs.GetInt ("Coming_from_game: ") == 1)
 		{
-			// Level n belongs to page (n - 1) / 6 + 1, so level 14 reopens page 3. Level 25
-			// returns to the main menu. Any other value matches no case, and no panel is switched
+			// Level n belongs to page (n - 1) / 6 + 1, so level 14 reopens page 3. Levels 25 and 26
+			// return to the main menu. Any other value matches no case, and no panel is switched
 			// on.
 			switch(PlayerPrefs.GetInt ("Current_Level: "))
 			{
@@ -407,6 +407,7 @@ public class MenuNav : MonoBehaviour {
 				page4Func(new GameObject());
 				break;
 			case 25:
+			case 26:
 				menu.SetActive (true);
 				menuBool = true;
 				break;
@@ -858,6 +859,7 @@ public class MenuNav : MonoBehaviour {
 			if(helpBool)
 			{
 				helpBool = false;
+				helpMenu.SetActive(false);
 				Previous.gameObject.SetActive(false);
 				Next.gameObject.SetActive(false);
 				help.gameObject.SetActive(true);
@@ -944,6 +946,7 @@ public class MenuNav : MonoBehaviour {
 		}
 		else if(menuBool && helpBool) 
 		{
+			helpMenu.SetActive(false);
 			Previous.gameObject.SetActive(false);
 			Next.gameObject.SetActive(false);
 			helpBool = false;

@@ -124,6 +124,10 @@ public class JobTests : GameTest {
 		Assert.Equal(8, PlayerPrefs.GetInt("Current_Level: "));
 		Assert.True(Shown("levelSelectPage2"));
 		Assert.False(Shown("menu"));
+		// Time attack, like practice, returns to the main menu.
+		Load("TimeAttack", "firstTimeDone=1");
+		Run("click gSelectLevel");
+		Assert.True(Shown("menu"));
 	}
 
 	[Fact]
@@ -137,7 +141,7 @@ public class JobTests : GameTest {
 		Assert.False(Shown("helpObjects[5]"));
 		Run("click backBtn");
 		Assert.True(Shown("menu"));
-		Assert.False(Shown("helpObjects[6]"));
+		Assert.False(Shown("helpObjects[6]") || Shown("helpMenu"));
 	}
 
 	[Fact]

@@ -83,7 +83,7 @@ public class RuleTests : GameTest {
 		Assert.False(Shown("helpMenu") || Shown("helpObjects[1]"));
 		Run("click page1", "click help", "click backBtn");
 		Assert.True(Shown("pageSelect"));
-		Assert.False(Shown("levelSelectPage1") || Shown("helpObjects[0]"));
+		Assert.False(Shown("levelSelectPage1") || Shown("helpObjects[0]") || Shown("helpMenu"));
 	}
 
 	[Fact]
