@@ -158,60 +158,60 @@ public class MenuNav : MonoBehaviour {
 
 		//add delegates
 
-		UIEventListener.Get(timeAttack.gameObject).onClick = (UIEventListener.VoidDelegate)timeAttackFunc;
-		UIEventListener.Get(practice.gameObject).onClick = (UIEventListener.VoidDelegate)practiceFunc;
-		UIEventListener.Get(levelSelect.gameObject).onClick = (UIEventListener.VoidDelegate)levelSelectFunc;
+		UIEventListener.Get(timeAttack.gameObject).onClick = timeAttackFunc;
+		UIEventListener.Get(practice.gameObject).onClick = practiceFunc;
+		UIEventListener.Get(levelSelect.gameObject).onClick = levelSelectFunc;
 
-		UIEventListener.Get (page1.gameObject).onClick = (UIEventListener.VoidDelegate)page1Func;
-		UIEventListener.Get (page2.gameObject).onClick = (UIEventListener.VoidDelegate)page2Func;
-		UIEventListener.Get (page3.gameObject).onClick = (UIEventListener.VoidDelegate)page3Func;
-		UIEventListener.Get (page4.gameObject).onClick = (UIEventListener.VoidDelegate)page4Func;
+		UIEventListener.Get (page1.gameObject).onClick = page1Func;
+		UIEventListener.Get (page2.gameObject).onClick = page2Func;
+		UIEventListener.Get (page3.gameObject).onClick = page3Func;
+		UIEventListener.Get (page4.gameObject).onClick = page4Func;
 
-		UIEventListener.Get (backBtn.gameObject).onClick = (UIEventListener.VoidDelegate)backFunc;
+		UIEventListener.Get (backBtn.gameObject).onClick = backFunc;
 
-		UIEventListener.Get (P1lvl1.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl1Func;
-		UIEventListener.Get (P1lvl2.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl2Func;
-		UIEventListener.Get (P1lvl3.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl3Func;
-		UIEventListener.Get (P1lvl4.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl4Func;
-		UIEventListener.Get (P1lvl5.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl5Func;
-		UIEventListener.Get (P1lvl6.gameObject).onClick = (UIEventListener.VoidDelegate)P1lvl6Func;
+		UIEventListener.Get (P1lvl1.gameObject).onClick = P1lvl1Func;
+		UIEventListener.Get (P1lvl2.gameObject).onClick = P1lvl2Func;
+		UIEventListener.Get (P1lvl3.gameObject).onClick = P1lvl3Func;
+		UIEventListener.Get (P1lvl4.gameObject).onClick = P1lvl4Func;
+		UIEventListener.Get (P1lvl5.gameObject).onClick = P1lvl5Func;
+		UIEventListener.Get (P1lvl6.gameObject).onClick = P1lvl6Func;
 
-		UIEventListener.Get (P2lvl1.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl1Func;
-		UIEventListener.Get (P2lvl2.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl2Func;
-		UIEventListener.Get (P2lvl3.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl3Func;
-		UIEventListener.Get (P2lvl4.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl4Func;
-		UIEventListener.Get (P2lvl5.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl5Func;
-		UIEventListener.Get (P2lvl6.gameObject).onClick = (UIEventListener.VoidDelegate)P2lvl6Func;
+		UIEventListener.Get (P2lvl1.gameObject).onClick = P2lvl1Func;
+		UIEventListener.Get (P2lvl2.gameObject).onClick = P2lvl2Func;
+		UIEventListener.Get (P2lvl3.gameObject).onClick = P2lvl3Func;
+		UIEventListener.Get (P2lvl4.gameObject).onClick = P2lvl4Func;
+		UIEventListener.Get (P2lvl5.gameObject).onClick = P2lvl5Func;
+		UIEventListener.Get (P2lvl6.gameObject).onClick = P2lvl6Func;
 
-		UIEventListener.Get (P3lvl1.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl1Func;
-		UIEventListener.Get (P3lvl2.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl2Func;
-		UIEventListener.Get (P3lvl3.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl3Func;
-		UIEventListener.Get (P3lvl4.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl4Func;
-		UIEventListener.Get (P3lvl5.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl5Func;
-		UIEventListener.Get (P3lvl6.gameObject).onClick = (UIEventListener.VoidDelegate)P3lvl6Func;
+		UIEventListener.Get (P3lvl1.gameObject).onClick = P3lvl1Func;
+		UIEventListener.Get (P3lvl2.gameObject).onClick = P3lvl2Func;
+		UIEventListener.Get (P3lvl3.gameObject).onClick = P3lvl3Func;
+		UIEventListener.Get (P3lvl4.gameObject).onClick = P3lvl4Func;
+		UIEventListener.Get (P3lvl5.gameObject).onClick = P3lvl5Func;
+		UIEventListener.Get (P3lvl6.gameObject).onClick = P3lvl6Func;
 
-		UIEventListener.Get (P4lvl1.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl1Func;
-		UIEventListener.Get (P4lvl2.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl2Func;
-		UIEventListener.Get (P4lvl3.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl3Func;
-		UIEventListener.Get (P4lvl4.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl4Func;
-		UIEventListener.Get (P4lvl5.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl5Func;
-		UIEventListener.Get (P4lvl6.gameObject).onClick = (UIEventListener.VoidDelegate)P4lvl6Func;
+		UIEventListener.Get (P4lvl1.gameObject).onClick = P4lvl1Func;
+		UIEventListener.Get (P4lvl2.gameObject).onClick = P4lvl2Func;
+		UIEventListener.Get (P4lvl3.gameObject).onClick = P4lvl3Func;
+		UIEventListener.Get (P4lvl4.gameObject).onClick = P4lvl4Func;
+		UIEventListener.Get (P4lvl5.gameObject).onClick = P4lvl5Func;
+		UIEventListener.Get (P4lvl6.gameObject).onClick = P4lvl6Func;
 
-		UIEventListener.Get (help.gameObject).onClick = (UIEventListener.VoidDelegate)helpFunc;
+		UIEventListener.Get (help.gameObject).onClick = helpFunc;
 
-		UIEventListener.Get (Mute.gameObject).onClick = (UIEventListener.VoidDelegate)muteFunc;
-		UIEventListener.Get (unMute.gameObject).onClick = (UIEventListener.VoidDelegate)unMuteFunc;
+		UIEventListener.Get (Mute.gameObject).onClick = muteFunc;
+		UIEventListener.Get (unMute.gameObject).onClick = unMuteFunc;
 
-		UIEventListener.Get (Next.gameObject).onClick = (UIEventListener.VoidDelegate)nextFunc;
-		UIEventListener.Get (Previous.gameObject).onClick = (UIEventListener.VoidDelegate)previousFunc;
+		UIEventListener.Get (Next.gameObject).onClick = nextFunc;
+		UIEventListener.Get (Previous.gameObject).onClick = previousFunc;
 
-		UIEventListener.Get (LogIn.gameObject).onClick = (UIEventListener.VoidDelegate)LogInFunc;
-		UIEventListener.Get (leaderBoard.gameObject).onClick = (UIEventListener.VoidDelegate)leaderBoardFunc;
-		UIEventListener.Get (achievements.gameObject).onClick = (UIEventListener.VoidDelegate)achievementsFunc;
-		UIEventListener.Get (signOut.gameObject).onClick = (UIEventListener.VoidDelegate)signOutFunc;
+		UIEventListener.Get (LogIn.gameObject).onClick = LogInFunc;
+		UIEventListener.Get (leaderBoard.gameObject).onClick = leaderBoardFunc;
+		UIEventListener.Get (achievements.gameObject).onClick = achievementsFunc;
+		UIEventListener.Get (signOut.gameObject).onClick = signOutFunc;
 
-		UIEventListener.Get (pageLockedBtn.gameObject).onClick = (UIEventListener.VoidDelegate)pageLockedFunc;
-		UIEventListener.Get(levelLockedBtn.gameObject).onClick = (UIEventListener.VoidDelegate)levelLockedFunc;
+		UIEventListener.Get (pageLockedBtn.gameObject).onClick = pageLockedFunc;
+		UIEventListener.Get(levelLockedBtn.gameObject).onClick = levelLockedFunc;
 
 
 
