@@ -112,7 +112,7 @@ public class GuiScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	// Mirrors score every frame so the level complete and game over panels show the same value.
-	Lscore.text=score.text.ToString();
+	Lscore.text=score.text;
 	
 
 		if (Input.GetKey("escape"))
